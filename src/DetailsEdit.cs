@@ -71,6 +71,7 @@ namespace DG
 			vModel.Text     = model;
 		    vIP.Text        = ip;
 		    vSerial.Text    = serial;
+		    vStatus.Text    = status;
 			v_Alias.Text    = alias;
 		    v_Lacation.Text = location;
 		    

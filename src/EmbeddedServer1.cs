@@ -32,6 +32,7 @@ namespace DG {
                 listener = new TcpListener(address, serverPort);
                 listener.Start();
                 Thread thread2 = new Thread(()=>StartListen(p));
+                thread2.IsBackground = true;
                 Console.WriteLine("EmbeddedServer1  Ver : "+p.label );
                 thread2.Start();
             } catch (Exception e) {
@@ -152,6 +153,19 @@ namespace DG {
     }
      
 
+    interface HttpRequestHandler {
+        byte[] handleRequest(string type, string url, Hashtable parameters, Hashtable cookies, MainForm pr, ref eWeb p);
+    }
+
+    public struct eWeb {
+        public Socket mySocket;
+        public NetworkStream networkStream;
+        public BinaryWriter streamWriter;
+        public StreamReader streamReader;
+        public Hashtable parameters, cookies;
+        public string requestType, url, Referer, content, parametersToParse, extension, t_html, header_c;
+    }
+
     class MyRequestHandler : HttpRequestHandler {
         
 
@@ -177,7 +191,7 @@ namespace DG {
             ServerConfig cf = new ServerConfig();
             string contentType=null;
             
-            if (url.Length==0) url="/index.html";
+            if (url.Length<=1) url="/index.html";
 
             string fileName = pr.path_Web + url.Substring(1);
 

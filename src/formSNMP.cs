@@ -32,9 +32,9 @@ namespace DG
 			vSNMP.Enabled = false;
 			if(lib_snmp == "on") vSNMP.Enabled = true;
 			if(lib_snmp == "v3") vSNMP.Enabled = true;
-			fVisible();
 			vCommunity.Text = Community;
 			if(snmp_ver.Length > 0) 			vSNMP.Text 				= snmp_ver;
+			fVisible();
 			if(privacyProtocol.Length > 0) 		vPrivacyProtocol.Text 	= privacyProtocol;
 			if(privacySecret.Length > 0)		vPrivacySecret.Text 	= privacySecret;
 			if(authProtocol.Length > 0)			vAauthProtocol.Text 	= authProtocol;
