@@ -17,8 +17,8 @@ namespace DG.Tests {
             int p = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             ListView list = Ui.Find<ListView>(form, "vPrinters");
-            list.Items.Add(new ListViewItem(new string[] { "10.0.0.5", "on", "on", "M1", "S1", "Hall", "Floor 1" }));
-            list.Items.Add(new ListViewItem(new string[] { "10.0.0.6", "off", "off", "M2", "S2", "Desk, \"B\"", "<Room 2>" }));
+            list.Items.Add(new ListViewItem(new string[] { "127.0.0.5", "on", "on", "M1", "S1", "Hall", "Floor 1" }));
+            list.Items.Add(new ListViewItem(new string[] { "127.0.0.6", "off", "off", "M2", "S2", "Desk, \"B\"", "<Room 2>" }));
             EmbeddedServer1.createInstance(p, IPAddress.Loopback, new MyRequestHandler(), form);
             return p;
         }
@@ -49,14 +49,14 @@ namespace DG.Tests {
             string html = GetText("/index.html", out head);
             Assert.Contains("Content-Type: text/html", head);
             Assert.Contains("<tr><th>IP</th><th>Status</th><th>Active</th><th>Model</th><th>Serial</th><th>Alias</th><th>Location</th></tr>", html);
-            Assert.Contains("<tr><td>10.0.0.5</td><td>on</td><td>on</td><td>M1</td><td>S1</td><td>Hall</td><td>Floor 1</td></tr>", html);
+            Assert.Contains("<tr><td>127.0.0.5</td><td>on</td><td>on</td><td>M1</td><td>S1</td><td>Hall</td><td>Floor 1</td></tr>", html);
             Assert.Contains("<td>Desk, &quot;B&quot;</td><td>&lt;Room 2&gt;</td>", html);
 
             string csv = GetText("/printers.csv", out head);
             Assert.Contains("Content-Type: text/csv", head);
             Assert.Equal("\"IP\",\"Status\",\"Active\",\"Model\",\"Serial\",\"Alias\",\"Location\"\r\n"
-                + "\"10.0.0.5\",\"on\",\"on\",\"M1\",\"S1\",\"Hall\",\"Floor 1\"\r\n"
-                + "\"10.0.0.6\",\"off\",\"off\",\"M2\",\"S2\",\"Desk, \"\"B\"\"\",\"<Room 2>\"\r\n", csv);
+                + "\"127.0.0.5\",\"on\",\"on\",\"M1\",\"S1\",\"Hall\",\"Floor 1\"\r\n"
+                + "\"127.0.0.6\",\"off\",\"off\",\"M2\",\"S2\",\"Desk, \"\"B\"\"\",\"<Room 2>\"\r\n", csv);
         }
 
         [Fact]
@@ -79,7 +79,7 @@ namespace DG.Tests {
                 string php = GetText("/list.php", out head);
                 Assert.StartsWith("<p><table border=\"1\">", php);
                 Assert.DoesNotContain("<?=printers?>", php);
-                Assert.Equal(2, php.Split(new[] { "<td>10.0.0.6</td>" }, System.StringSplitOptions.None).Length - 1);
+                Assert.Equal(2, php.Split(new[] { "<td>127.0.0.6</td>" }, System.StringSplitOptions.None).Length - 1);
                 Assert.Equal("", GetText("/../secret.txt", out head));
             } finally {
                 form.path_Web = "";
