@@ -33,7 +33,6 @@ namespace DG {
         private Button bSNMP;
         private Button bClient;
         private Label vCod_client;
-        private System.ComponentModel.IContainer components = null;
 
         [STAThread]
         static void Main(string[] args) {
@@ -153,13 +152,6 @@ namespace DG {
 
         public void Decoder_G(ref eWeb p, MainForm pr) {
             p.t_html = p.t_html.Replace("<?=printers?>", Printers(false));
-        }
-
-        protected override void Dispose(bool disposing) {
-            if (disposing && components != null) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent() {
