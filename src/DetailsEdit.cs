@@ -164,7 +164,7 @@ namespace DG
 							 @"(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\."+
 						  	 @"(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)\."+
 						  	 @"(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)";
-	    	Regex re = new Regex(pattern);
+	    	Regex re = new Regex("^" + pattern + "$");
 		    for (Match m = re.Match(ip.Trim());  m.Success;  m = m.NextMatch())
 		    {
 		    	ret = m.Value;

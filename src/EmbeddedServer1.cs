@@ -51,6 +51,7 @@ namespace DG {
                 if (acceptedSocket.Connected) {
                     RequestHandler handler = new RequestHandler(acceptedSocket);
                     Thread thread = new Thread(()=>handler.Start(p));
+                    thread.IsBackground = true;
                     thread.Start();
                 }
             }
@@ -81,17 +82,18 @@ namespace DG {
                     mailBox.Referer = "";
 
                     while ((recievedString = mailBox.streamReader.ReadLine()) != null) {
-                        if (recievedString.StartsWith("Referer: ")) {
+                        if (recievedString.StartsWith("Referer: ", StringComparison.OrdinalIgnoreCase)) {
                             mailBox.Referer = recievedString.Substring(9);            	
                         }
                         
-                        if (recievedString.StartsWith("Cookie: ")) {
-                            string cookieString = recievedString.Substring(8);
-                            string[] cookie = cookieString.Split('=');
-                            mailBox.cookies.Add(cookie[0], cookie[1]);
+                        if (recievedString.StartsWith("Cookie: ", StringComparison.OrdinalIgnoreCase)) {
+                            foreach (string cookieString in recievedString.Substring(8).Split(';')) {
+                                string[] cookie = cookieString.Trim().Split(new char[] {'='}, 2);
+                                mailBox.cookies[cookie[0]] = cookie.Length > 1 ? cookie[1] : "";
+                            }
                         }
 
-                        if (recievedString.StartsWith("Content-Length: ") && mailBox.requestType.Equals("POST")) {
+                        if (recievedString.StartsWith("Content-Length: ", StringComparison.OrdinalIgnoreCase) && mailBox.requestType.Equals("POST")) {
                             
                             contentLength = int.Parse(recievedString.Substring(16));
                         }
@@ -100,17 +102,18 @@ namespace DG {
                             
                             if (mailBox.requestType.Equals("POST")) {
                                 char[] contentChars = new char[contentLength];
+                                int read = 0, n = 1;
+                                while (n > 0 && mailBox.streamReader.CurrentEncoding.GetByteCount(contentChars, 0, read) < contentLength)
+                                    read += n = mailBox.streamReader.Read( contentChars, read, contentLength - read );
                             
-                                mailBox.streamReader.Read( contentChars, 0, contentLength );
-                            
-                                mailBox.content = new String(contentChars).Trim();
+                                mailBox.content = new String(contentChars, 0, read).Trim();
                                 string[] requestParams = mailBox.content.Split('&');
                                 for (int i = 0; i < requestParams.Length; i++) {
                                     string[] keyValue = requestParams[i].Split('=');
                                     if (keyValue.Length == 2) {
-                                        string key = Uri.EscapeDataString(keyValue[0]);
-                                        string value = Uri.EscapeDataString(keyValue[1]);
-                                        mailBox.parameters.Add(key, value);
+                                        string key = WebUtility.UrlDecode(keyValue[0]);
+                                        string value = WebUtility.UrlDecode(keyValue[1]);
+                                        mailBox.parameters[key] = value;
                                     }
                                 }
                             }
@@ -133,11 +136,11 @@ namespace DG {
                                 string[] requestParams = mailBox.parametersToParse.Split('&');
                                 for (int i = 0; i < requestParams.Length; i++) {
                                     string[] keyValue = requestParams[i].Split('=');
-                                    string key = Uri.EscapeDataString(keyValue[0]);
+                                    string key = WebUtility.UrlDecode(keyValue[0]);
                                     string value = "";
                                     if (keyValue.Length>1)
-                                        value = Uri.EscapeDataString(keyValue[1]);
-                                    mailBox.parameters.Add(key, value);
+                                        value = WebUtility.UrlDecode(keyValue[1]);
+                                    mailBox.parameters[key] = value;
                                 }
                             }
                         }
@@ -147,6 +150,8 @@ namespace DG {
                 }catch (Exception e) {
                     string message = String.Format("Error Start Web Server {0}",e);
                     Console.WriteLine(message);
+                } finally {
+                    clientRequestSocket.Close();
                 }
             }
         }
@@ -224,7 +229,7 @@ namespace DG {
                         response.setBinaryContent(FileContents);
                         r.Close();
                     }
-                }
+                } else return response.responseNotFound(WebUtility.HtmlEncode(url));
 
             } else {
                 p.t_html="";

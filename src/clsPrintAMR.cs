@@ -72,6 +72,7 @@ namespace DG
                 // not found. DontFragment keeps the 32-byte packet whole.
                 int timeout = 120;
                 PingReply reply = pingSender.Send(url, timeout, buf, options);
+                pingSender.Dispose();
 
                 if (reply.Status == IPStatus.Success)
                 {

@@ -51,6 +51,7 @@ namespace DG
 			vAauthProtocol.Enabled 		= fSnmp3;
 			vAuthSecret.Enabled			= fSnmp3;
 			vSecretName.Enabled			= fSnmp3;
+			bSave.Enabled				= fSnmp3 || vCommunity.Text.Length > 4;
 		}
 		public void CloseWin()
 		{

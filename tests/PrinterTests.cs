@@ -45,6 +45,8 @@ namespace DG.Tests {
                 Ui.Type(Ui.Find<TextBox>(d, "vIP"), "10.0.1");
                 Assert.False(Ui.Find<Button>(d, "bSave").Enabled);
                 Assert.Equal(MainForm.m_invalid_ip + " 10.0.1", Ui.Find<Label>(d, "vMsg_").Text);
+                Ui.Type(Ui.Find<TextBox>(d, "vIP"), "300.1.1.1");
+                Assert.False(Ui.Find<Button>(d, "bSave").Enabled);
                 Ui.Find<Button>(d, "bCancel").PerformClick();
             });
             Assert.Empty(Ui.Find<ListView>(main, "vPrinters").Items);

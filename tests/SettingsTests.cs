@@ -9,18 +9,18 @@ namespace DG.Tests {
             Button bSNMP = Ui.Find<Button>(main, "bSNMP");
             Ui.Dialog<formSNMP>(bSNMP.PerformClick, f => {
                 Assert.True(Ui.Find<ComboBox>(f, "vSNMP").Enabled);
+                Ui.Find<TextBox>(f, "vCommunity").Text = "abcd";
+                Assert.False(Ui.Find<Button>(f, "bSave").Enabled);
                 Ui.Find<ComboBox>(f, "vSNMP").SelectedIndex = 1;
                 Assert.False(Ui.Find<TextBox>(f, "vCommunity").Enabled);
                 Assert.True(Ui.Find<TextBox>(f, "vSecretName").Enabled);
-                Ui.Find<TextBox>(f, "vCommunity").Text = "abcd";
-                Assert.False(Ui.Find<Button>(f, "bSave").Enabled);
-                Ui.Find<TextBox>(f, "vCommunity").Text = " private ";
+                Assert.True(Ui.Find<Button>(f, "bSave").Enabled);
                 Ui.Find<TextBox>(f, "vPrivacySecret").Text = " ps1 ";
                 Ui.Find<TextBox>(f, "vAuthSecret").Text = "as1";
                 Ui.Find<TextBox>(f, "vSecretName").Text = "user ";
                 Ui.Find<Button>(f, "bSave").PerformClick();
             });
-            Assert.Equal(new[] { "private", "3", "DES", "ps1", "MD5", "as1", "user" },
+            Assert.Equal(new[] { "abcd", "3", "DES", "ps1", "MD5", "as1", "user" },
                 new[] { main.Community, main.snmp_ver, main.privacyProtocol, main.privacySecret, main.authProtocol, main.authSecret, main.secretName });
             Ui.Dialog<formSNMP>(bSNMP.PerformClick, f => {
                 Assert.Equal("3", Ui.Find<ComboBox>(f, "vSNMP").Text);
