@@ -51,7 +51,7 @@ namespace DG
 			vAauthProtocol.Enabled 		= fSnmp3;
 			vAuthSecret.Enabled			= fSnmp3;
 			vSecretName.Enabled			= fSnmp3;
-			bSave.Enabled				= fSnmp3 || vCommunity.Text.Length > 4;
+			VCommunityTextChanged(null, null);
 		}
 		public void CloseWin()
 		{
@@ -90,7 +90,7 @@ namespace DG
 
 		void VCommunityTextChanged(object sender, EventArgs e)
 		{
-			if(vCommunity.Text.Length > 4) 	bSave.Enabled = true;
+			if(vCommunity.Text.Length > 4 || snmp_ver == "3") 	bSave.Enabled = true;
 			else							bSave.Enabled = false;
 		}
 		void VSNMPSelectedIndexChanged(object sender, EventArgs e)
