@@ -1,8 +1,8 @@
 /*
  * Checks whether one printer address answers an ICMP echo and hands the outcome to a callback
  * supplied by the caller. ScanPort stores the address and the callback. Scan builds an ePrint
- * result, fills its status from Ping2 and raises the callback with it. ePrint carries only the
- * address and that reachable flag.
+ * result, fills its status from PingPrinter and raises the callback with it. ePrint carries only
+ * the address and that reachable flag.
  */
 using System;
 using System.Text;
@@ -40,11 +40,10 @@ namespace DG
                 ePrint p = new ePrint();
                 p.ip = _ip;
                 p.fStt = false;
-                String dad = "";
+                String details = "";
                 // The status is true only when the reply is Success. A timeout, an unreachable
                 // host or a thrown exception all give false.
-                bool fStt = Ping2(_ip, ref dad);
-                p.fStt = fStt;
+                p.fStt = PingPrinter(_ip, ref details);
 
                 // The callback receives the result by reference and is skipped when none was
                 // given. An exception it throws is caught below and written to the console.
@@ -56,9 +55,9 @@ namespace DG
             }
         }
 
-        bool Ping2(string url, ref string dad)
+        bool PingPrinter(string url, ref string details)
         {
-            dad = "";
+            details = "";
             try
             {
                 PingOptions options = new PingOptions();
@@ -76,24 +75,24 @@ namespace DG
 
                 if (reply.Status == IPStatus.Success)
                 {
-                    dad += String.Format("Ping : {0}\r\n", url);
-                    dad += String.Format("Address: {0}\r\n", reply.Address.ToString());
-                    dad += String.Format("RoundTrip time: {0}\r\n", reply.RoundtripTime);
-                    dad += String.Format("RoundTrip time: {0}\r\n", reply.RoundtripTime);
-                    dad += String.Format("Time to live: {0} \r\n", reply.Options.Ttl);
-                    dad += String.Format("Don't fragment: {0} \r\n", reply.Options.DontFragment);
-                    dad += String.Format("Buffer size: {0} \r\n\r\n", reply.Buffer.Length);
+                    details += String.Format("Ping : {0}\r\n", url);
+                    details += String.Format("Address: {0}\r\n", reply.Address.ToString());
+                    details += String.Format("RoundTrip time: {0}\r\n", reply.RoundtripTime);
+                    details += String.Format("RoundTrip time: {0}\r\n", reply.RoundtripTime);
+                    details += String.Format("Time to live: {0} \r\n", reply.Options.Ttl);
+                    details += String.Format("Don't fragment: {0} \r\n", reply.Options.DontFragment);
+                    details += String.Format("Buffer size: {0} \r\n\r\n", reply.Buffer.Length);
                     return true;
                 }
                 else
                 {
-                    dad += String.Format("Ping test.Printer not found  ip:{0} \r\n", url);
+                    details += String.Format("Ping test.Printer not found  ip:{0} \r\n", url);
                     return false;
                 }
             }
             catch (Exception ex)
             {
-                dad = String.Format("Error Ping2() {0}\r\n", ex);
+                details = String.Format("Error PingPrinter() {0}\r\n", ex);
                 return false;
             }
         }
