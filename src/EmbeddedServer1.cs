@@ -31,10 +31,10 @@ namespace DG {
             try {
                 listener = new TcpListener(address, serverPort);
                 listener.Start();
-                Thread thread2 = new Thread(()=>StartListen(p));
-                thread2.IsBackground = true;
+                Thread listenThread = new Thread(()=>StartListen(p));
+                listenThread.IsBackground = true;
                 Console.WriteLine("EmbeddedServer1  Ver : "+p.label );
-                thread2.Start();
+                listenThread.Start();
             } catch (Exception e) {
                 Console.WriteLine("An Exception Occurred while Listening :" + 
                                 e.ToString());
@@ -65,82 +65,81 @@ namespace DG {
 
             public void Start(MainForm pr) {
                 try {
-                    eWeb mailBox = default(eWeb);
+                    eWeb request = default(eWeb);
                     string recievedString;
                     
-                    mailBox.mySocket = clientRequestSocket;
-                    mailBox.networkStream = new NetworkStream(clientRequestSocket);
-                    mailBox.streamWriter = new BinaryWriter(mailBox.networkStream);
-                    mailBox.streamReader = new StreamReader(mailBox.networkStream);
+                    request.mySocket = clientRequestSocket;
+                    request.networkStream = new NetworkStream(clientRequestSocket);
+                    request.streamWriter = new BinaryWriter(request.networkStream);
+                    request.streamReader = new StreamReader(request.networkStream);
                     
-                    recievedString = null;
-                    mailBox.parameters = new Hashtable();
-                    mailBox.cookies = new Hashtable();
-                    mailBox.requestType = "";
-                    mailBox.url = "";
+                    request.parameters = new Hashtable();
+                    request.cookies = new Hashtable();
+                    request.requestType = "";
+                    request.url = "";
                     int contentLength = 0;
-                    mailBox.Referer = "";
+                    request.Referer = "";
 
-                    while ((recievedString = mailBox.streamReader.ReadLine()) != null) {
+                    while ((recievedString = request.streamReader.ReadLine()) != null) {
                         if (recievedString.StartsWith("Referer: ", StringComparison.OrdinalIgnoreCase)) {
-                            mailBox.Referer = recievedString.Substring(9);            	
+                            request.Referer = recievedString.Substring(9);            	
                         }
                         
                         if (recievedString.StartsWith("Cookie: ", StringComparison.OrdinalIgnoreCase)) {
                             foreach (string cookieString in recievedString.Substring(8).Split(';')) {
                                 string[] cookie = cookieString.Trim().Split(new char[] {'='}, 2);
-                                mailBox.cookies[cookie[0]] = cookie.Length > 1 ? cookie[1] : "";
+                                request.cookies[cookie[0]] = cookie.Length > 1 ? cookie[1] : "";
                             }
                         }
 
-                        if (recievedString.StartsWith("Content-Length: ", StringComparison.OrdinalIgnoreCase) && mailBox.requestType.Equals("POST")) {
+                        if (recievedString.StartsWith("Content-Length: ", StringComparison.OrdinalIgnoreCase) && request.requestType.Equals("POST")) {
                             
                             contentLength = int.Parse(recievedString.Substring(16));
                         }
 
                         if (recievedString.Equals("")) {
                             
-                            if (mailBox.requestType.Equals("POST")) {
+                            if (request.requestType.Equals("POST")) {
                                 char[] contentChars = new char[contentLength];
                                 int read = 0, n = 1;
-                                while (n > 0 && mailBox.streamReader.CurrentEncoding.GetByteCount(contentChars, 0, read) < contentLength)
-                                    read += n = mailBox.streamReader.Read( contentChars, read, contentLength - read );
+                                while (n > 0 && request.streamReader.CurrentEncoding.GetByteCount(contentChars, 0, read) < contentLength)
+                                    read += n = request.streamReader.Read( contentChars, read, contentLength - read );
                             
-                                mailBox.content = new String(contentChars, 0, read).Trim();
-                                string[] requestParams = mailBox.content.Split('&');
+                                request.content = new String(contentChars, 0, read).Trim();
+                                string[] requestParams = request.content.Split('&');
                                 for (int i = 0; i < requestParams.Length; i++) {
                                     string[] keyValue = requestParams[i].Split('=');
                                     if (keyValue.Length == 2) {
                                         string key = WebUtility.UrlDecode(keyValue[0]);
                                         string value = WebUtility.UrlDecode(keyValue[1]);
-                                        mailBox.parameters[key] = value;
+                                        request.parameters[key] = value;
                                     }
                                 }
                             }
 
-                            if (mailBox.parametersToParse==null) mailBox.parametersToParse = "";
-                            byte[] responseBytes = EmbeddedServer1.server.clientHandler.handleRequest(mailBox.requestType, mailBox.url, mailBox.parameters, mailBox.cookies,pr,ref mailBox);
-                            mailBox.streamWriter.Write(responseBytes);
-                            mailBox.streamWriter.Close();
+                            if (request.parametersToParse==null) request.parametersToParse = "";
+                            byte[] responseBytes = EmbeddedServer1.server.clientHandler.handleRequest(request.requestType, request.url, request.parameters, request.cookies,pr,ref request);
+                            request.streamWriter.Write(responseBytes);
+                            request.streamWriter.Close();
                             clientRequestSocket.Close();
                             break;
                         } else if (recievedString.StartsWith("GET") || recievedString.StartsWith("POST")) {
                             string[] req = recievedString.Split(' ');
-                            mailBox.requestType = req[0];
-                            mailBox.url = req[1];
-                            int urlEnd = mailBox.url.IndexOf("?");
+                            request.requestType = req[0];
+                            request.url = req[1];
+                            int urlEnd = request.url.IndexOf("?");
                             if (urlEnd >= 0) {
-                                mailBox.parametersToParse = mailBox.url.Substring(urlEnd + 1);
-                                mailBox.url = mailBox.url.Substring(0,urlEnd);
+                                request.parametersToParse = request.url.Substring(urlEnd + 1);
+                                request.url = request.url.Substring(0,urlEnd);
                                 
-                                string[] requestParams = mailBox.parametersToParse.Split('&');
+                                string[] requestParams = request.parametersToParse.Split('&');
                                 for (int i = 0; i < requestParams.Length; i++) {
                                     string[] keyValue = requestParams[i].Split('=');
                                     string key = WebUtility.UrlDecode(keyValue[0]);
                                     string value = "";
                                     if (keyValue.Length>1)
                                         value = WebUtility.UrlDecode(keyValue[1]);
-                                    mailBox.parameters[key] = value;
+                                    request.parameters[key] = value;
                                 }
                             }
                         }
@@ -148,8 +147,7 @@ namespace DG {
                     }
                     
                 }catch (Exception e) {
-                    string message = String.Format("Error Start Web Server {0}",e);
-                    Console.WriteLine(message);
+                    Console.WriteLine("Error Start Web Server {0}",e);
                 } finally {
                     clientRequestSocket.Close();
                 }
@@ -200,10 +198,10 @@ namespace DG {
 
             string fileName = pr.path_Web + url.Substring(1);
 
-            int c1=fileName.LastIndexOf('.');
+            int dot=fileName.LastIndexOf('.');
             p.extension="";
-            if (c1>=0) {
-                p.extension= fileName.Substring(c1);
+            if (dot>=0) {
+                p.extension= fileName.Substring(dot);
                 contentType = cf.getMime(p.extension);
                 if (contentType.Equals(""))
                     contentType = "text/html";
@@ -253,7 +251,6 @@ namespace DG {
                 }
 
                 p.header_c="";
-                if (string.IsNullOrEmpty(p.header_c)) p.header_c=""; 
                 if (p.header_c.Length>1) response.setHeader_c(p.header_c);
                 response.addContent(p.t_html);
             }
@@ -328,8 +325,7 @@ namespace DG {
 
                     response = result;
                 } else {
-                    string s = headers.Append(body.ToString()).ToString();
-                    response = encoding.GetBytes(s.ToString());    
+                    response = encoding.GetBytes(headers.Append(body.ToString()).ToString());
                 }
        
             } catch( Exception e ) {
