@@ -54,8 +54,7 @@ namespace DG
 			}
 			else
 			{
-				int ret = ProcessFrom2();
-				if(ret == 0) return;
+				if(ProcessForm() == 0) return;
 				this.Close();
 			}
 		}
@@ -91,7 +90,7 @@ namespace DG
 		    fSave	  = false;
 		}
 		
-		int ProcessFrom2()
+		int ProcessForm()
 		{
 	    	string ip = isIP(vIP.Text);
 	    	if(ip.Length < 2)

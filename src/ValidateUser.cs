@@ -35,7 +35,7 @@ namespace DG
 		}
 		void BSaveClick(object sender, EventArgs e)
 		{
-			ProcessFrom2();
+			ProcessForm();
 			this.Close();
 		}
 		
@@ -59,7 +59,7 @@ namespace DG
 			else							bSave.Enabled = false;
 			vMsg.Text = "";
 		}
-		void ProcessFrom2()
+		void ProcessForm()
 		{
 			Cod_client 	 = vcod_client.Text.Trim();
 			cancel 		 = false;

@@ -59,7 +59,7 @@ namespace DG
 		}
 		void BSaveClick(object sender, EventArgs e)
 		{
-			ProcessFrom2();
+			ProcessForm();
 			this.Close();
 		}
 		void BCancelClick(object sender, EventArgs e)
@@ -67,7 +67,7 @@ namespace DG
 			this.Close();
 		}
 
-		void ProcessFrom2()
+		void ProcessForm()
 		{
 			vSNMP.Text				= vSNMP.Text.Trim();
 			vPrivacyProtocol.Text 	= vPrivacyProtocol.Text.Trim();
