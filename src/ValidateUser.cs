@@ -20,7 +20,7 @@ namespace DG
 		public ValidateUser()
 		{
 			InitializeComponent();
-			this.FormClosing += new FormClosingEventHandler(this.FormClossed);
+			this.FormClosing += new FormClosingEventHandler(this.ValidateUserFormClosing);
 			this.Icon    =  MainForm.icoGARMETRA;
 		}
 		void Msg_Load(object sender, EventArgs e)
@@ -78,7 +78,7 @@ namespace DG
         	toolTip1.SetToolTip(this.vcod_client, toolTip_vcod_client);
         	toolTip1.SetToolTip(this.cod_client, toolTip_vcod_client);
      	}
-		void FormClossed(object sender, FormClosingEventArgs e)
+		void ValidateUserFormClosing(object sender, FormClosingEventArgs e)
 		{
 
 		}
